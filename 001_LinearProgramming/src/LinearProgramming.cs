@@ -59,7 +59,7 @@ namespace LinearProgramming
 			get { return nIter; }
 			set
 			{
-				if (nIter > 0)
+				if (value > 0)
 					nIter = value;
 				else
 					throw new Exception("Ilość iteracji musi byź większa od 0 !");
@@ -225,6 +225,15 @@ namespace LinearProgramming
 			for (int i = 0; i <= dim1; i++)
 			{
 				A[i].Remove(dim2 + 1);
+				// A row with a negative right-hand side is negated, slack sign included, so that
+				// every basic value starts nonnegative.
+				if (b[i] < 0)
+				{
+					foreach (int k in new List<int>(A[i].Keys))
+						A[i][k] = -A[i][k];
+					b[i] = -b[i];
+					signs[i] = (sbyte)-signs[i];
+				}
 				M.Add(new double[dim1 + 3]);
 				M[i + 1][dim1 + 1] = b[i];
 				M[i + 1][i] = 1;
@@ -517,53 +526,47 @@ namespace LinearProgramming
 		}
 
 		/// <summary>
-		/// Sparse pivot on rows keyed by column. Only keys from -1 up to mat.Count are visited. Key
-		/// -1 holds the right-hand side and is kept as an explicit 0.0, so later direct reads of
+		/// Sparse pivot on rows keyed by column; every key of the pivot row is visited. Key -1
+		/// holds the right-hand side and is kept as an explicit 0.0, so later direct reads of
 		/// [-1] find it. Other near-zero entries are removed to keep rows sparse.
 		/// </summary>
 		private void pivotList(List<Dictionary<int, double>> mat, int r, int c)
 		{
 			int N = mat.Count;
 			double tempRdivPivot = mat[r][c];
-			int i = -1;
-			for (; i <= N; i++)
+			foreach (int i in new List<int>(mat[r].Keys))
 			{
-				if (mat[r].ContainsKey(i))
+				mat[r][i] /= tempRdivPivot;
+				if (Math.Abs(mat[r][i]) < 1.0e-10)
 				{
-					mat[r][i] /= tempRdivPivot;
-					if (Math.Abs(mat[r][i]) < 1.0e-10)
-					{
-						if (i != -1)
-							mat[r].Remove(i);
-						else
-							mat[r][i] = 0.0;
-					}
+					if (i != -1)
+						mat[r].Remove(i);
+					else
+						mat[r][i] = 0.0;
 				}
 			}
 
-			for (i = 0; i < N; i++)
+			List<int> keys = new List<int>(mat[r].Keys);
+			for (int i = 0; i < N; i++)
 			{
 				if (mat[i].ContainsKey(c))
 				{
 					tempRdivPivot = mat[i][c];
 					if (i != r)
 					{
-						for (int j = -1; j <= N; j++)
+						foreach (int j in keys)
 						{
-							if (mat[r].ContainsKey(j))
-							{
-								if (!mat[i].ContainsKey(j))
-									mat[i].Add(j, -1 * tempRdivPivot * mat[r][j]);
-								else
-									mat[i][j] -= tempRdivPivot * mat[r][j];
+							if (!mat[i].ContainsKey(j))
+								mat[i].Add(j, -1 * tempRdivPivot * mat[r][j]);
+							else
+								mat[i][j] -= tempRdivPivot * mat[r][j];
 
-								if (Math.Abs(mat[i][j]) < 1.0e-10)
-								{
-									if (j != -1)
-										mat[i].Remove(j);
-									else
-										mat[i][j] = 0.0;
-								}
+							if (Math.Abs(mat[i][j]) < 1.0e-10)
+							{
+								if (j != -1)
+									mat[i].Remove(j);
+								else
+									mat[i][j] = 0.0;
 							}
 						}
 					}
@@ -595,7 +598,7 @@ namespace LinearProgramming
 			double[] x = EvaluateSimplex();
 
 			for (int i = 0; i < x.GetUpperBound(0); i++)
-				if (x[i+1] - Math.Truncate(x[i+1]) != 0) stop = false;
+				if (isFractional(x[i + 1])) stop = false;
 
 			if (stop) return x;
 
@@ -645,7 +648,7 @@ namespace LinearProgramming
 				{
 					temp = mat[i + 1][-1] - Math.Truncate(mat[i + 1][-1]);
 
-					if (Math.Abs(temp) < 1e-10)
+					if (!isFractional(mat[i + 1][-1]))
 						continue;
 					
 					if (temp > 0)
@@ -662,8 +665,9 @@ namespace LinearProgramming
 
 				iteration++;
 				// Cut coefficients are fractional parts in [0, 1). For example, -2.3 -
-				// Truncate(-2.3) is -0.3, and adding 1 gives 0.7. The cut also gets a new column,
-				// dim2 + ilK + iteration, with coefficient -1, which becomes its basic variable.
+				// Truncate(-2.3) is -0.3, and adding 1 gives 0.7. The cut row is stored negated,
+				// with a new column, dim2 + ilK + iteration, with coefficient 1, which becomes its
+				// basic variable with the negative value the dual simplex below clears.
 				for (int i = -1; i <= (dim2 + ilK + iteration - 1); i++)
 				{
 					if (mat[bInVar].ContainsKey(i))
@@ -679,103 +683,55 @@ namespace LinearProgramming
 						}
 
 						if (Math.Abs(temp) > 1e-10)
-							mat[dim1 + 1 + iteration].Add(i, temp);
+							mat[dim1 + 1 + iteration].Add(i, -temp);
 					}
 
 				}
-				mat[dim1 + 1 + iteration].Add(dim2 + ilK + iteration, -1);
+				mat[dim1 + 1 + iteration].Add(dim2 + ilK + iteration, 1);
 				
 				basic.Add(dim2 + ilK + iteration);
 
 				#endregion
 
-				#region Add Column
-
-				int nBInVar = int.MaxValue;
-				maxOrmin = 2147483647;
-
-				for (int i = 0; i < nonBasic.Count; i++)
-				{
-					double mTemp;
-					if (mat[0].ContainsKey(nonBasic[i]))
-						mTemp = mat[0][nonBasic[i]];
-					else
-						continue;
-
-					if (sign * mTemp > 0)
-						if ((sign * nonBasic[i] < sign * nBInVar))
-						{
-							maxOrmin = mTemp;
-							nBInVar = nonBasic[i];
-						}
-				}
-				
-				#endregion
-			
 				#region Pivot
 
-				bInVar = dim1 + 1 + iteration;
-				sbyte stop2;
-				// After each pivot, a further column enters while its reduced cost still improves
-				// the objective, using a ratio test over positive ratios. The loop ends when no
-				// such column is found and maxOrmin stays 0.
-				do
+				// Dual simplex: while a basic value is negative, the most negative row leaves, and of
+				// the nonbasic columns with a negative entry in that row, the one with the smallest
+				// |reduced cost / entry| enters. The reduced costs stay optimal and every row ends
+				// nonnegative.
+				while (true)
 				{
-					
-					pivotList(mat,bInVar,nBInVar);
-					
-					for (int j = 0; j < nonBasic.Count; j++)
+					bInVar = -1;
+					for (int i = 1; i < mat.Count; i++)
+						if (mat[i][-1] < -1e-10 && (bInVar == -1 || mat[i][-1] < mat[bInVar][-1]))
+							bInVar = i;
+
+					if (bInVar == -1)
+						break;
+
+					int nBInVar = -1;
+					maxOrmin = Double.PositiveInfinity;
+					foreach (int nB in nonBasic)
 					{
-						if (nonBasic[j] == nBInVar)
+						if (mat[bInVar].ContainsKey(nB) && mat[bInVar][nB] < 0)
 						{
-							nonBasic[j] = basic[bInVar - 1];
-							break;
+							double ratio = Math.Abs((mat[0].ContainsKey(nB) ? mat[0][nB] : 0) / mat[bInVar][nB]);
+							if (ratio < maxOrmin)
+							{
+								maxOrmin = ratio;
+								nBInVar = nB;
+							}
 						}
 					}
 
+					if (nBInVar == -1)
+						throw new Exception("Zadanie sprzeczne!");
+
+					pivotList(mat, bInVar, nBInVar);
+					nonBasic[nonBasic.IndexOf(nBInVar)] = basic[bInVar - 1];
 					basic[bInVar - 1] = nBInVar;
-					maxOrmin = 0;
-					nBInVar = (int)sign * int.MaxValue;
+				}
 
-					for (int i = 0; i < nonBasic.Count; i++)
-					{
-						double cTemp;
-						if (mat[0].ContainsKey(nonBasic[i]))
-							cTemp = mat[0][nonBasic[i]];
-						else
-						    continue;
-
-						if (sign * cTemp < 0)
-							if ((sign * nonBasic[i] < sign * nBInVar))
-							{
-								maxOrmin = cTemp;
-								nBInVar = nonBasic[i];
-							}
-						
-					}
-
-					double maxOrmin2 = Double.PositiveInfinity;
-					
-					for (int i = 0; i <= dim1 + iteration; i++)
-					{
-						if (mat[i + 1].ContainsKey(nBInVar))
-						{
-							double ratio = mat[i + 1][-1]/mat[i+1][nBInVar];
-							if (ratio > 0)
-							{
-								if ((ratio < maxOrmin2) || ((Math.Abs(ratio - maxOrmin2) < 1e-10) && (sign * basic[i] < sign * basic[bInVar - 1])))
-								{
-									maxOrmin2 = ratio;
-									bInVar = i+1;
-								}
-							}
-						}
-						
-					}
-					
-					stop2 = maxOrmin != 0 ? (sbyte)1 : (sbyte)0; 
-				} while (stop2==1);
-				
 				#endregion
 
 				#region Save
@@ -802,7 +758,7 @@ namespace LinearProgramming
 				for (int i = 1; i < basic.Count + 1; i++)
 				{
 					if (basic[i-1] <= dim2)
-						if (mat[i][-1] - Math.Truncate(mat[i][-1]) != 0)
+						if (isFractional(mat[i][-1]))
 						{
 							areInt = true;
 							break;
@@ -1151,6 +1107,14 @@ namespace LinearProgramming
 			writer.Close();
 		}
 
+		/// <summary>
+		/// A value within 1e-9 of a whole number counts as whole, so rounding noise is not cut.
+		/// </summary>
+		private static bool isFractional(double v)
+		{
+			return Math.Abs(v - Math.Round(v)) > 1e-9;
+		}
+
 		#region ThreadFunctions
 		/// <summary>
 		/// AlgorithmFinished is raised on the calling thread on both success and failure; on
@@ -1178,9 +1142,10 @@ namespace LinearProgramming
 				Solution = EvaluateIntProgrammingGomory();
 				if (AlgorithmFinished != null) AlgorithmFinished(this, new EventArgs());
 			}
-			catch (Exception)
+			catch (Exception e)
 			{
 				Solution = null;
+				ErrorMessage = e.Message;
 				if (AlgorithmFinished != null) AlgorithmFinished(this, new EventArgs());
 			}
 		}
@@ -1208,9 +1173,10 @@ namespace LinearProgramming
 				Solution = JoinedProblems(algorithm);
 				if (AlgorithmFinished != null) AlgorithmFinished(this, new EventArgs());
 			}
-			catch (Exception)
+			catch (Exception e)
 			{
 				Solution = null;
+				ErrorMessage = e.Message;
 				if (AlgorithmFinished != null) AlgorithmFinished(this, new EventArgs());
 			}
 		}

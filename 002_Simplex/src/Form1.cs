@@ -151,6 +151,7 @@ namespace Simplex
             // thread is kept so the abort button and FormClosing can reach the running solver.
             thread = new Thread(lp.EvaluateSimplexThreadFunction);
             toolStripStatusLabel1.Text = "Trwa rozwiązywanie problemu metodą Simplex...";
+            toolStripButton15.Enabled = true;
             thread.Start();
             
         }
@@ -185,6 +186,7 @@ namespace Simplex
 
             thread = new Thread(lp.EvaluateIntProgrammingBABThreadFunction);
             toolStripStatusLabel1.Text = "Trwa rozwiązywanie problemu w zbiorze liczb całkowitych...";
+            toolStripButton15.Enabled = true;
             thread.Start();
         }
 
@@ -196,9 +198,9 @@ namespace Simplex
         }
 
         /// <summary>
-        /// Runs when the solver reports completion. Only the status label update is passed through
-        /// Invoke when needed; the matrix text and the result dialog run on the calling thread. A
-        /// null Solution shows only the error message.
+        /// Runs when the solver reports completion. Only the status label update and the disabling
+        /// of Przerwij are passed through Invoke; the matrix text and the result dialog run on the
+        /// calling thread. A null Solution shows only the error message.
         /// </summary>
         private void algFinished(object sender, EventArgs args)
         {
@@ -211,6 +213,8 @@ namespace Simplex
             {
                 toolStripStatusLabel1.Text = "...";
             }
+
+            Invoke(new MethodInvoker(delegate { toolStripButton15.Enabled = false; }));
 
            string HTML = prepareAllMatrixesText(mms);
 
@@ -891,9 +895,9 @@ namespace Simplex
         }
 
         /// <summary>
-        /// Resolves '*' nodes bottom-up. The left factor's numeric value is pushed into every leaf
-        /// of the right factor and the left child is removed, so "2*({x}+3)" ends as 2{x} + 6.
-        /// Division and a product of two variables are both rejected.
+        /// Resolves '*' nodes bottom-up. A number on either side is pushed into every leaf of the
+        /// other factor and its own child is removed, so "2*({x}+3)" and "({x}+3)*2" end as
+        /// 2{x} + 6. Division and a product of two variables are both rejected.
         /// </summary>
         private void Fold1(Node root)
         {
@@ -905,11 +909,17 @@ namespace Simplex
 
             if (root.op == '*')
             {
-                if (root.left.variable != null && root.right.variable != null)
+                Node number = root.left, other = root.right;
+                if (number.variable != null || number.numericValue == null)
+                {
+                    number = root.right;
+                    other = root.left;
+                }
+                if (number.variable != null || number.numericValue == null)
                     throw new NotSupportedException("Mnożenie zmiennych");
-                double value = root.left.numericValue.Value;
                 root.left = null;
-                Multiply(root, value);
+                root.right = other;
+                Multiply(other, number.numericValue.Value);
             }
 
         }
@@ -1807,8 +1817,16 @@ namespace Simplex
 
         private void toolStripButton13_Click(object sender, EventArgs e)
         {
+            for (int i = 0; i < tableControl1.RowsCount - 1; i++)
+            {
+                if (tableControl1.getRowValue(i) == toolStripComboBox4.SelectedItem.ToString())
+                {
+                    tableControl1.deleteRow(i);
+                    break;
+                }
+            }
 
-            
+            tableControl1_tableCreated(null, null);
         }
 
         private void toolStripButton14_ButtonClick(object sender, EventArgs e)

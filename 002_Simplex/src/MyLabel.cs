@@ -33,8 +33,10 @@ namespace Simplex
 
                 for (int i = firstLine; i <= lastLine; i++)
                 {
-                    // get y position from line number
-                    y = rtxt.GetPositionFromCharIndex(rtxt.GetFirstCharIndexFromLine(i)).Y;
+                    // get y position from line number; -1 means the line does not exist
+                    int charIndex = rtxt.GetFirstCharIndexFromLine(i);
+                    if (charIndex < 0) { break; }
+                    y = rtxt.GetPositionFromCharIndex(charIndex).Y;
                     // a zero y position after the first line means there are no more lines to draw
                     if (y == 0 && i - firstLine != 0) { break; }
 
