@@ -528,11 +528,10 @@ namespace Simplex
                 origColor = Color.Yellow;
             }
 
-            // The caret position and selection colour are saved before the line is selected for
-            // colouring, and restored afterwards.
+            // The caret position is saved before the line is selected for colouring, and restored
+            // afterwards. A colour is set only on a non-empty selection: Mono gives an empty
+            // selection's colour to the whole text.
             int selectionIndex = text.SelectionStart;
-            
-            Color fonColorOrg = text.SelectionBackColor;
             
             beg = 0;
         
@@ -550,12 +549,11 @@ namespace Simplex
             catch (Exception){}
             
             // Transparent clears an earlier yellow mark once the line parses again.
-            text.SelectionBackColor = origColor;
+            if (text.SelectionLength > 0)
+                text.SelectionBackColor = origColor;
             
             text.SelectionStart = selectionIndex;
             text.SelectionLength = 0;
-
-            text.SelectionBackColor = fonColorOrg;
 
             // Show the helplist
 

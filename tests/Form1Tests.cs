@@ -1,0 +1,216 @@
+using System;
+using System.IO;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Simplex;
+using Xunit;
+
+public class Form1Tests
+{
+    [Fact]
+    public void ProgramStartsWithTheTableAndTheEditor()
+    {
+        string[] seen = null;
+        EventHandler idle = null;
+        idle = delegate
+        {
+            Form1 form = Application.OpenForms.OfType<Form1>().FirstOrDefault();
+            if (form == null || seen != null)
+                return;
+            TableControl.TableControl table = Ui.Table(form);
+            seen = new[] { table.getRowValue(0), table.getRowValue(1), table.getColValue(1), table.getColValue(2),
+                Ui.Get<RichTextBox>(form, "text").Visible.ToString() };
+            form.Close();
+        };
+        Application.Idle += idle;
+        typeof(Form1).Assembly.GetType("Simplex.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        Application.Idle -= idle;
+
+        Assert.Equal(new[] { "[1]", "[C]", "Znaki", "[B]", "True" }, seen);
+    }
+
+    static string Row(TableControl.TableControl table, int row)
+    {
+        return string.Join(" | ", Enumerable.Range(-1, table.ColumnsCount + 1).Select(c => c == -1 ? table.getRowValue(row) : table.getCellValue(row, c)));
+    }
+
+    static Form1 Converted(string text)
+    {
+        Form1 form = Ui.Open(text);
+        Ui.Click(form, "konsolaTabelaToolStripMenuItem");
+        return form;
+    }
+
+    [Fact]
+    public void TextBecomesTheTableAndComesBack()
+    {
+        using (Form1 form = Converted("2{x}+{y}>=4\n{x}+3{y}<=6\n3{x}+2{y}->max"))
+        {
+            TableControl.TableControl table = Ui.Table(form);
+            Assert.Equal(new[] { "x", "y", "Znaki", "[B]" }, Enumerable.Range(0, 4).Select(table.getColValue));
+            Assert.Equal("[1] | -2 | -1 | <= | -4", Row(table, 0));
+            Assert.Equal("[2] | 1 | 3 | <= | 6", Row(table, 1));
+            Assert.Equal("[C] | -3 | -2 | -> | min", Row(table, 2));
+
+            Ui.Click(form, "tabelaKonsolaToolStripMenuItem");
+            Assert.Equal(new[] { "-2{x}-{y}<=-4", "{x}+3{y}<=6", "-3{x}-2{y}->min", "" }, Ui.Get<RichTextBox>(form, "text").Lines);
+        }
+    }
+
+    [Fact]
+    public void NumberAfterAVariableOrABracketMultipliesIt()
+    {
+        using (Form1 form = Converted("{x}2<=4\n{y}->min"))
+            Assert.Equal("[1] | 2 | 0 | <= | 4", Row(Ui.Table(form), 0));
+        using (Form1 form = Converted("({x}+1)*2<=4\n{x}->min"))
+            Assert.Equal("[1] | 2 | <= | 2", Row(Ui.Table(form), 0));
+    }
+
+    static void Type(RichTextBox text, string s)
+    {
+        text.SelectionStart = text.TextLength;
+        text.SelectedText = s;
+    }
+
+    static void Press(Control control, Keys key)
+    {
+        typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new KeyEventArgs(key) });
+    }
+
+    static Color LineColor(RichTextBox text, int line)
+    {
+        text.Select(text.GetFirstCharIndexFromLine(line), text.Lines[line].Length);
+        return text.SelectionBackColor;
+    }
+
+    [Fact]
+    public void EditorMarksBadLinesSuggestsNamesAndZooms()
+    {
+        using (Form1 form = Ui.Open())
+        {
+            RichTextBox text = Ui.Get<RichTextBox>(form, "text");
+            ListBox helpList = Ui.Get<ListBox>(form, "helpList");
+            Type(text, "{x}*{y}<=1");
+            Assert.Equal(Color.Yellow, LineColor(text, 0));
+            text.Clear();
+            Type(text, "{alpha}+{beta}<=4");
+            Assert.NotEqual(Color.Yellow, LineColor(text, 0));
+
+            Type(text, "\n{al");
+            Assert.True(helpList.Visible);
+            Assert.Equal("{alpha}", helpList.SelectedItem);
+            Press(text, Keys.Enter);
+            Assert.Equal("{alpha}", text.Lines[1]);
+            Press(text, Keys.Escape);
+            Assert.False(helpList.Visible);
+
+            Ui.Get<ToolStripComboBox>(form, "toolStripComboBox1").SelectedItem = "200%";
+            Assert.Equal(2f, text.ZoomFactor);
+            ToolStripComboBox fonts = Ui.Get<ToolStripComboBox>(form, "toolStripComboBox2");
+            fonts.SelectedIndex = fonts.Items.Count - 1 - fonts.SelectedIndex;
+            Assert.Equal(fonts.Text, text.Font.FontFamily.Name);
+        }
+    }
+
+    [Fact]
+    public void MatrixButtonsShowTheMatricesOfTheText()
+    {
+        using (Form1 form = Ui.Open("3{x}+2{y}->max\n{x}+{y}<=4\n{x}+3{y}>=6"))
+        {
+            string a = null, b = null, c = null, all = null;
+            Ui.Answer(() => Ui.Click(form, "toolStripButton1"), dlg => a = Ui.ReadAndClose(dlg));
+            Ui.Answer(() => Ui.Click(form, "toolStripButton3"), dlg => b = Ui.ReadAndClose(dlg));
+            Ui.Answer(() => Ui.Click(form, "toolStripButton2"), dlg => c = Ui.ReadAndClose(dlg));
+            Ui.Answer(() => Ui.Click(form, "toolStripButton4"), dlg => all = Ui.ReadAndClose(dlg));
+
+            Assert.Contains("{1; 1;}" + Environment.NewLine + "{-1; -3;}", a);
+            Assert.Contains("{4; -6;}", b);
+            Assert.Contains("{-3; -2;}", c);
+            Assert.Contains("{-1; -3;}", all);
+            Assert.Contains("{4; -6;}", all);
+            Assert.Contains("{-3; -2;}", all);
+        }
+    }
+
+    [Fact]
+    public void TableRefusesBadValuesAndAddsAndDeletesRowsAndColumns()
+    {
+        using (Form1 form = Converted("2{x}+{y}>=4\n{x}+3{y}<=6\n3{x}+2{y}->max"))
+        {
+            TableControl.TableControl table = Ui.Table(form);
+            Ui.Type(table, 0, 0, "abc");
+            Ui.Type(table, 0, 2, "<");
+            Ui.Type(table, 2, 3, "abc");
+            Assert.Equal("[1] | -2 | -1 | <= | -4", Row(table, 0));
+            Assert.Equal("min", table.getCellValue(2, 3));
+            Ui.Type(table, 0, 0, "7");
+            Ui.Type(table, 0, 2, ">=");
+            Ui.Type(table, 2, 3, "max");
+            Assert.Equal("[1] | 7 | -1 | >= | -4", Row(table, 0));
+            Assert.Equal("max", table.getCellValue(2, 3));
+
+            Ui.Answer(() => Ui.Click(form, "toolStripButton10"), dlg =>
+            {
+                Ui.Controls(dlg).OfType<ComboBox>().First().SelectedItem = "[1]";
+                Ui.Button("OK")(dlg);
+            });
+            Assert.Equal(new[] { "[1]", "[2]", "[3]", "[C]" }, Enumerable.Range(0, 4).Select(table.getRowValue));
+            Assert.Equal("[2] | 7 | -1 | >= | -4", Row(table, 1));
+
+            Ui.Answer(() => Ui.Click(form, "toolStripButton11"), dlg =>
+            {
+                Ui.Controls(dlg).OfType<TextBox>().First().Text = "z";
+                Ui.Controls(dlg).OfType<ComboBox>().First().SelectedItem = "y";
+                Ui.Button("OK")(dlg);
+            });
+            Assert.Equal(new[] { "x", "z", "y", "Znaki", "[B]" }, Enumerable.Range(0, 5).Select(table.getColValue));
+
+            Ui.Get<ToolStripComboBox>(form, "toolStripComboBox3").SelectedItem = "x";
+            Ui.Click(form, "toolStripButton12");
+            Assert.Equal(new[] { "z", "y", "Znaki", "[B]" }, Enumerable.Range(0, 4).Select(table.getColValue));
+
+            Ui.Get<ToolStripComboBox>(form, "toolStripComboBox4").SelectedItem = "[2]";
+            Ui.Click(form, "toolStripButton13");
+            Assert.Equal(new[] { "[1]", "[2]", "[C]" }, Enumerable.Range(0, 3).Select(table.getRowValue));
+            Assert.Equal("[2] |  | 3 | <= | 6", Row(table, 1));
+            Assert.Equal(new object[] { "[1]", "[2]" }, Ui.Get<ToolStripComboBox>(form, "toolStripComboBox4").Items.Cast<object>());
+        }
+    }
+
+    [Fact]
+    public void ViewButtonsShowTheTableOrTheTextAlone()
+    {
+        using (Form1 form = Ui.Open())
+        {
+            SplitContainer split = Ui.Get<SplitContainer>(form, "splitContainer1");
+            ToolStripButton table = Ui.Get<ToolStripButton>(form, "toolStripButton8");
+            ToolStripButton console = Ui.Get<ToolStripButton>(form, "toolStripButton9");
+            table.Checked = true;
+            Assert.True(split.Panel2Collapsed);
+            console.Checked = true;
+            Assert.True(split.Panel1Collapsed);
+            Assert.False(table.Checked);
+        }
+    }
+
+    [Fact]
+    public void TextIsSavedToAFileAndOpenedAgain()
+    {
+        string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+        using (Form1 form = Ui.Open("{x}+{y}<=4\n{x}->max"))
+        {
+            Ui.Get<SaveFileDialog>(form, "saveFileDialog1").FileName = path;
+            Ui.Answer(() => Ui.Click(form, "toolStripButton6"), Ui.Button("Yes"), Ui.Button("Save"));
+            Assert.Equal("{x}+{y}<=4\n{x}->max\n", File.ReadAllText(path).Replace("\r\n", "\n"));
+
+            RichTextBox text = Ui.Get<RichTextBox>(form, "text");
+            text.Text = "";
+            Ui.Get<OpenFileDialog>(form, "openFileDialog1").FileName = path;
+            Ui.Answer(() => Ui.Click(form, "toolStripButton5"), Ui.Button("Yes"), Ui.Button("Open"));
+            Assert.Equal(new[] { "{x}+{y}<=4", "{x}->max", "" }, text.Lines);
+        }
+        File.Delete(path);
+    }
+}
