@@ -213,4 +213,34 @@ public class Form1Tests
         }
         File.Delete(path);
     }
+
+    [Fact]
+    public void SimplexShowsTheOptimumAndItsSteps()
+    {
+        File.Delete("solutions.xml");
+        using (Form1 form = Ui.Open("3{x}+2{y}->max\n{x}+{y}<=4\n{x}+3{y}<=6\n{x}<=3"))
+        {
+            Ui.Click(form, "simplexToolStripMenuItem");
+            string result = Ui.Result();
+            Assert.Contains("Wartość funkcji celu: -11" + Environment.NewLine + "X0 = 3" + Environment.NewLine + "X1 = 1", result);
+            Assert.Contains("Kroki:", result);
+            Assert.Contains("<optimal_value>-11</optimal_value>", File.ReadAllText("solutions.xml"));
+            Ui.Until(() => !Ui.Get<ToolStripButton>(form, "toolStripButton15").Enabled);
+        }
+    }
+
+    [Fact]
+    public void IntegerSolveShowsWholeNumbersAndInfeasibilityShowsTheMessage()
+    {
+        using (Form1 form = Ui.Open("5{x}+4{y}->max\n6{x}+4{y}<=24\n{x}+2{y}<=6"))
+        {
+            Ui.Click(form, "całkowitoliczboweToolStripMenuItem");
+            Assert.Contains("Wartość funkcji celu: -20" + Environment.NewLine + "X0 = 4" + Environment.NewLine + "X1 = 0", Ui.Result());
+        }
+        using (Form1 form = Ui.Open("{x}->max\n{x}<=1\n{x}>=2"))
+        {
+            Ui.Click(form, "simplexToolStripMenuItem");
+            Assert.EndsWith("Zadanie sprzeczne!", Ui.Result());
+        }
+    }
 }

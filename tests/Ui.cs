@@ -105,14 +105,12 @@ static class Ui
     }
 
     /// <summary>
-    /// Waits for the result window that a solver thread shows, reads it and closes it.
+    /// Waits for the result window that a finished solve shows, reads it and closes it.
     /// </summary>
     public static string Result()
     {
-        SolutionsDlg dlg = null;
-        Until(() => (dlg = Application.OpenForms.OfType<SolutionsDlg>().FirstOrDefault(f => f.IsHandleCreated && f.Visible)) != null);
         string text = null;
-        dlg.Invoke(new MethodInvoker(() => text = ReadAndClose(dlg)));
+        Answer(() => Until(() => text != null), dlg => text = ReadAndClose(dlg));
         return text;
     }
 

@@ -198,8 +198,9 @@ namespace Simplex
         }
 
         /// <summary>
-        /// Runs when the solver reports completion. Only the status label update and the disabling
-        /// of Przerwij are passed through Invoke; the matrix text and the result dialog run on the
+        /// Runs when the solver reports completion. The status label update, the disabling of
+        /// Przerwij and the result dialog are passed through Invoke, as Mono's Windows Forms can
+        /// deadlock when two threads drive windows at once; the matrix text is built on the
         /// calling thread. A null Solution shows only the error message.
         /// </summary>
         private void algFinished(object sender, EventArgs args)
@@ -225,12 +226,12 @@ namespace Simplex
            if (solution != null)
            {
                SolutionsDlg sDlg = new SolutionsDlg(HTML, solution, ((LinearProgramming.LinearProgramming)sender).Solutions, ((LinearProgramming.LinearProgramming)sender).ErrorMessage);
-               sDlg.ShowDialog();
+               Invoke(new MethodInvoker(delegate { sDlg.ShowDialog(); }));
            }
            else
            {
                SolutionsDlg sDlg = new SolutionsDlg(HTML, null, null, ((LinearProgramming.LinearProgramming)sender).ErrorMessage);
-               sDlg.ShowDialog();
+               Invoke(new MethodInvoker(delegate { sDlg.ShowDialog(); }));
            }
             
            
