@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -242,5 +243,76 @@ public class Form1Tests
             Ui.Click(form, "simplexToolStripMenuItem");
             Assert.EndsWith("Zadanie sprzeczne!", Ui.Result());
         }
+    }
+
+    [Fact]
+    public void RunningSolveRefusesClosingAndIsAborted()
+    {
+        // Branch and bound takes long here: eleven variables whose doubled sum is odd.
+        using (Form1 form = Ui.Open("2{a}+2{b}+2{c}+2{d}+2{e}+2{f}+2{g}+2{h}+2{i}+2{j}+2{k}=11\n{a}->min"))
+        {
+            ToolStripButton abort = Ui.Get<ToolStripButton>(form, "toolStripButton15");
+            Assert.False(abort.Enabled);
+            Ui.Click(form, "całkowitoliczboweToolStripMenuItem");
+            Assert.True(abort.Enabled);
+            form.Close();
+            Assert.True(form.Visible);
+
+            Ui.Click(form, "toolStripButton15");
+            string result = Ui.Result();
+            Assert.DoesNotContain("Wartość funkcji celu", result);
+            Assert.Contains("abort", result);
+            Assert.False(abort.Enabled);
+
+            Ui.Until(() => !Ui.Get<Thread>(form, "thread").IsAlive);
+            form.Close();
+            Assert.True(form.IsDisposed);
+        }
+    }
+
+    [Fact]
+    public void RegistrationRefusesAWrongCodeAndStoresNothing()
+    {
+        Simplex.Properties.Settings settings = Simplex.Properties.Settings.Default;
+        string before = settings.Reg_name + "|" + settings.Reg_email + "|" + settings.Reg_code;
+        string message = null;
+        using (Form1 form = Ui.Open())
+        {
+            Ui.Answer(() => Ui.Click(form, "wprowadźDaneRejestracjiToolStripMenuItem"),
+                dlg =>
+                {
+                    TextBox[] boxes = Ui.Controls(dlg).OfType<TextBox>().ToArray();
+                    boxes[0].Text = "Jan Kowalski";
+                    boxes[1].Text = "jan@example.com";
+                    boxes[2].Text = "000000";
+                    Ui.Button("OK")(dlg);
+                },
+                dlg =>
+                {
+                    message = Ui.Controls(dlg).Select(c => c.Text).FirstOrDefault(t => t.Contains("kod")) ?? dlg.Text;
+                    Ui.Button("OK")(dlg);
+                },
+                Ui.Button("Anuluj"));
+        }
+        Assert.NotNull(message);
+        settings.Reload();
+        Assert.Equal(before, settings.Reg_name + "|" + settings.Reg_email + "|" + settings.Reg_code);
+    }
+
+    [Fact]
+    public void AboutWindowOpensAndTheHelpFileLiesBesideTheProgram()
+    {
+        using (Form1 form = Ui.Open())
+        {
+            string about = null;
+            Ui.Answer(() => Ui.Click(form, "informacjeOProgramieToolStripMenuItem"), dlg =>
+            {
+                about = string.Join(" ", Ui.Controls(dlg).Select(c => c.Text));
+                Ui.Button("OK")(dlg);
+            });
+            Assert.Contains("Simplex", about);
+        }
+        string help = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "help-mSimplex.pdf");
+        Assert.StartsWith("%PDF", File.ReadAllText(help));
     }
 }

@@ -54,21 +54,23 @@ static class Ui
     }
 
     /// <summary>
-    /// Runs open, which shows modal windows one after another on this thread; each step gets
-    /// the next window once it is shown, and must close it.
+    /// Runs open, which shows modal windows on this thread; each step gets the topmost modal
+    /// window once it is another than the last step's, and must close it or open one more.
     /// </summary>
     public static void Answer(Action open, params Action<Form>[] steps)
     {
-        HashSet<Form> seen = new HashSet<Form>();
+        Form last = null;
         int next = 0;
         System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
         timer.Tick += delegate
         {
-            Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal && !seen.Contains(f));
-            if (dlg == null || next == steps.Length)
+            Form dlg = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+            if (dlg == null || dlg == last || next == steps.Length)
                 return;
-            seen.Add(dlg);
-            steps[next++](dlg);
+            last = dlg;
+            // Posted, so that a window the step opens runs outside this tick.
+            Action<Form> step = steps[next++];
+            dlg.BeginInvoke(new MethodInvoker(() => step(dlg)));
         };
         timer.Start();
         open();
