@@ -149,6 +149,7 @@ namespace TableControl
             grid.Rows.Add(rows + 1);
             grid.Rows[0].Frozen = true;
             grid.Columns[0].Frozen = true;
+            grid[0, 0].ReadOnly = true;
             resize();
             if (tableCreated != null) tableCreated(this, EventArgs.Empty);
         }
