@@ -75,9 +75,15 @@ public class Form1Tests
         text.SelectedText = s;
     }
 
+    /// <summary>
+    /// Delivers the key as the message loop does a typed one: WM_KEYDOWN, then the WM_CHAR made
+    /// from it (Enter and Escape have the same number as their character).
+    /// </summary>
     static void Press(Control control, Keys key)
     {
-        typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new KeyEventArgs(key) });
+        MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+        foreach (int message in new[] { 0x100, 0x102 })
+            wndProc.Invoke(control, new object[] { Message.Create(control.Handle, message, (IntPtr)(int)key, IntPtr.Zero) });
     }
 
     static Color LineColor(RichTextBox text, int line)
@@ -103,7 +109,10 @@ public class Form1Tests
             Assert.True(helpList.Visible);
             Assert.Equal("{alpha}", helpList.SelectedItem);
             Press(text, Keys.Enter);
-            Assert.Equal("{alpha}", text.Lines[1]);
+            Type(text, "<=4");
+            Assert.Equal("{alpha}<=4", text.Lines[1]);
+            Type(text, "+{al");
+            Assert.True(helpList.Visible);
             Press(text, Keys.Escape);
             Assert.False(helpList.Visible);
 

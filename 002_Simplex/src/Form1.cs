@@ -678,6 +678,7 @@ namespace Simplex
                 {
                     InsertFromHelpList();
                     e.Handled = true;
+                    e.SuppressKeyPress = true;
                 }
                 else
                     if (e.KeyCode == Keys.Down)
