@@ -208,7 +208,8 @@ public class Form1Tests
     [Fact]
     public void TextIsSavedToAFileAndOpenedAgain()
     {
-        string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+        // A folder of its own: Mono's file dialog can hang while it makes thumbnails of images.
+        string path = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName, "problem.txt");
         using (Form1 form = Ui.Open("{x}+{y}<=4\n{x}->max"))
         {
             Ui.Get<SaveFileDialog>(form, "saveFileDialog1").FileName = path;
@@ -221,7 +222,7 @@ public class Form1Tests
             Ui.Answer(() => Ui.Click(form, "toolStripButton5"), Ui.Button("Yes"), Ui.Button("Open"));
             Assert.Equal(new[] { "{x}+{y}<=4", "{x}->max", "" }, text.Lines);
         }
-        File.Delete(path);
+        Directory.Delete(Path.GetDirectoryName(path), true);
     }
 
     [Fact]

@@ -608,7 +608,7 @@ namespace LinearProgramming
 			for (int i = 0; i <= dim1; i++)
 			{
 				mat.Add(new Dictionary<int,double>());
-				mat[i + 1].Add(-1,Math.Round(M[i + 1][dim1+1],10));
+				mat[i + 1].Add(-1,M[i + 1][dim1+1]);
 				for (int j = 0; j <= (dim2 + ilK); j++)
 				{
 					dtemp = 0;
@@ -616,8 +616,7 @@ namespace LinearProgramming
 						if(A[z].ContainsKey(j))
 							dtemp += M[i+1][z] * A[z][j]; 
 					
-					dtemp = Math.Round(dtemp,10);
-					if (dtemp != 0)
+					if (Math.Abs(dtemp) > 1e-10)
 						mat[i + 1].Add(j, dtemp);
 				}
 			}
@@ -634,8 +633,7 @@ namespace LinearProgramming
 				if (c.ContainsKey(i))
 					dtemp -= c[i];
 
-				dtemp = Math.Round(dtemp, 10);
-				if (dtemp != 0)
+				if (Math.Abs(dtemp) > 1e-10)
 					mat[0][i] = dtemp;
 			}
 
@@ -644,6 +642,8 @@ namespace LinearProgramming
 				#region Add Row
 				maxOrmin = 0;
 				bInVar = -1;
+				// The cut comes from the fractional row whose basic variable has the lowest index
+				// (the highest when minimising), so original variables are cut first.
 				for (int i = 0; i <= dim1 + iteration; i++)
 				{
 					temp = mat[i + 1][-1] - Math.Truncate(mat[i + 1][-1]);
@@ -656,7 +656,6 @@ namespace LinearProgramming
 						{
 							maxOrmin = temp;
 							bInVar = i + 1;
-							break;
 						}
 				}
 
@@ -665,15 +664,16 @@ namespace LinearProgramming
 
 				iteration++;
 				// Cut coefficients are fractional parts in [0, 1). For example, -2.3 -
-				// Truncate(-2.3) is -0.3, and adding 1 gives 0.7. The cut row is stored negated,
-				// with a new column, dim2 + ilK + iteration, with coefficient 1, which becomes its
-				// basic variable with the negative value the dual simplex below clears.
+				// Truncate(-2.3) is -0.3, and adding 1 gives 0.7; an entry within 1e-6 of a whole
+				// number gets none. The cut row is stored negated, with a new column, dim2 + ilK +
+				// iteration, with coefficient 1, which becomes its basic variable with the negative
+				// value the dual simplex below clears.
 				for (int i = -1; i <= (dim2 + ilK + iteration - 1); i++)
 				{
 					if (mat[bInVar].ContainsKey(i))
 					{
-						temp = Math.Round(mat[bInVar][i],10);
-						if (Math.Abs(temp) > 1e-10)
+						temp = 0;
+						if (isFractional(mat[bInVar][i]))
 							temp = mat[bInVar][i] - Math.Truncate(mat[bInVar][i]);
 
 						if (Math.Abs(temp) > 1e-10)
@@ -696,9 +696,9 @@ namespace LinearProgramming
 				#region Pivot
 
 				// Dual simplex: while a basic value is negative, the most negative row leaves, and of
-				// the nonbasic columns with a negative entry in that row, the one with the smallest
-				// |reduced cost / entry| enters. The reduced costs stay optimal and every row ends
-				// nonnegative.
+				// the nonbasic columns with an entry below -1e-6 in that row, the one with the
+				// smallest |reduced cost / entry| enters. The reduced costs stay optimal and every
+				// row ends nonnegative.
 				while (true)
 				{
 					bInVar = -1;
@@ -713,7 +713,7 @@ namespace LinearProgramming
 					maxOrmin = Double.PositiveInfinity;
 					foreach (int nB in nonBasic)
 					{
-						if (mat[bInVar].ContainsKey(nB) && mat[bInVar][nB] < 0)
+						if (mat[bInVar].ContainsKey(nB) && mat[bInVar][nB] < -1e-6)
 						{
 							double ratio = Math.Abs((mat[0].ContainsKey(nB) ? mat[0][nB] : 0) / mat[bInVar][nB]);
 							if (ratio < maxOrmin)
@@ -1108,11 +1108,11 @@ namespace LinearProgramming
 		}
 
 		/// <summary>
-		/// A value within 1e-9 of a whole number counts as whole, so rounding noise is not cut.
+		/// A value within 1e-6 of a whole number counts as whole, so rounding noise is not cut.
 		/// </summary>
 		private static bool isFractional(double v)
 		{
-			return Math.Abs(v - Math.Round(v)) > 1e-9;
+			return Math.Abs(v - Math.Round(v)) > 1e-6;
 		}
 
 		#region ThreadFunctions
