@@ -83,7 +83,7 @@ public class LinearProgrammingTests
         yield return new object[] { new double[,] { { -1, -2 }, { -3, -1 } }, le, new double[] { -4, -6 }, new double[] { 1, 1 }, (sbyte)-1, new double[] { 3, 2, 1 } };
         yield return new object[] { a3, le, new double[] { 7, 6 }, new double[] { 2, 3 }, (sbyte)1, new double[] { 9, 0, 3 } };
         yield return new object[] { new double[,] { { 2, 2 }, { 8, 10 } }, le, new double[] { 9, 41 }, new double[] { 1, 1 }, (sbyte)1, new double[] { 4 } };
-        // Gomory cut these off or found them infeasible when noise counted as a fraction.
+        // Gomory once gave 9 for the first and "Zadanie sprzeczne!" for the second.
         yield return new object[] { new double[,] { { 6, 3 }, { 1, 8 }, { 2, 5 } }, new sbyte[] { 1, 1, 1 }, new double[] { 9, 28, 14 }, new double[] { 3, 6 }, (sbyte)1, new double[] { 12, 0, 2 } };
         yield return new object[] { new double[,] { { 5, 8 }, { 2, 8 }, { 9, 1 }, { 2, 7 } }, new sbyte[] { 1, 1, 1, 1 }, new double[] { 40, 29, 16, 11 }, new double[] { 1, 7 }, (sbyte)1, new double[] { 8, 1, 1 } };
     }
