@@ -50,6 +50,18 @@ public class LinearProgrammingTests
     }
 
     [Fact]
+    public void ArtificialLeftInTheBasisAndRoundingNoiseBreakNoRow()
+    {
+        // 9x+8y -> min, 4x+6y = 21, 7x+2y = 7: an artificial stays basic at 0 after phase one.
+        AssertSolution(new double[] { 28, 0, 3.5 },
+            Problem(new double[,] { { 4, 6 }, { 7, 2 } }, new sbyte[] { 0, 0 }, new double[] { 21, 7 }, new double[] { 9, 8 }, -1).EvaluateSimplex());
+        // 4x+y+2z -> max, 6x+4y+6z <= 10, 7x+2y+z <= 5, 9x+7y+7z = 12, as the program passes it.
+        AssertSolution(new double[] { -4.25, 0.575, 0, 0.975 },
+            Problem(new double[,] { { 6, 4, 6 }, { 7, 2, 1 }, { 9, 7, 7 }, { -9, -7, -7 } }, new sbyte[] { 1, 1, 1, 1 },
+                new double[] { 10, 5, 12, -12 }, new double[] { -4, -1, -2 }, -1).EvaluateSimplex());
+    }
+
+    [Fact]
     public void UnboundedProblemIsReported()
     {
         // x -> max, x - y <= 1

@@ -419,11 +419,14 @@ namespace LinearProgramming
 				
 				minOrMax = double.PositiveInfinity;
 				int bOutVar = int.MaxValue;
+				// Entries within 1e-10 of zero are rounding noise and take no part. An artificial
+				// still basic in phase two (it has no cost then) stands at 0 and leaves on a
+				// nonzero entry of either sign, so its value stays 0 and never grows.
 				for (int i = 0; i <= dim1; i++)
 				{
-					if ( alfa[i] > 0)
+					if (alfa[i] > 1e-10 || (alfa[i] < -1e-10 && basic[i] > dim2 + ilK && !c.ContainsKey(basic[i])))
 					{
-						sum = (M[i + 1][dim1 + 1] / alfa[i]);
+						sum = (M[i + 1][dim1 + 1] / Math.Abs(alfa[i]));
 						if(sum < minOrMax || (sum == minOrMax && minmax*basic[i] < minmax*basic[bOutVar]))
 						{
 							minOrMax = sum;
@@ -433,7 +436,7 @@ namespace LinearProgramming
 					}
 				}
 
-				// No positive alfa means the entering column can grow without bound.
+				// No row to leave means the entering column can grow without bound.
 				if (bOutVar == int.MaxValue)
 					throw new Exception("Problem jest nieograniczony!");
 
@@ -442,12 +445,16 @@ namespace LinearProgramming
 				#region Pivot
 				pivot(M, bOutVar + 1, dim1 + 2);
 				
+				// An artificial that leaves does not come back.
 				int n = 0;
 				foreach (int nB in nonBasic)
 				{
 					if(nB == bInVar)
 					{
-						nonBasic[n] = basic[bOutVar];
+						if (basic[bOutVar] > dim2 + ilK)
+							nonBasic.RemoveAt(n);
+						else
+							nonBasic[n] = basic[bOutVar];
 						break;
 					}
 					n++;
@@ -472,7 +479,7 @@ namespace LinearProgramming
 		/// means the constraints are feasible; otherwise it throws. Phase two resets the costs,
 		/// recomputes row 0 and the objective for the current basis, and drops artificial columns
 		/// from the candidates. Artificials still basic at level zero stay in the basis with cost
-		/// 0.
+		/// 0 until simplex pivots them out at that level.
 		/// </summary>
 		public double[] EvaluateSimplex()
 		{
