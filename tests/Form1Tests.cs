@@ -55,6 +55,8 @@ public class Form1Tests
             Assert.Equal("[2] | 1 | 3 | <= | 6", Row(table, 1));
             Assert.Equal("[C] | -3 | -2 | -> | min", Row(table, 2));
 
+            // A row added with no sign yet is left out.
+            Ui.Answer(() => Ui.Click(form, "toolStripButton10"), Ui.Button("OK"));
             Ui.Click(form, "tabelaKonsolaToolStripMenuItem");
             Assert.Equal(new[] { "-2{x}-{y}<=-4", "{x}+3{y}<=6", "-3{x}-2{y}->min", "" }, Ui.Get<RichTextBox>(form, "text").Lines);
         }
@@ -252,6 +254,11 @@ public class Form1Tests
         {
             Ui.Click(form, "simplexToolStripMenuItem");
             Assert.EndsWith("Zadanie sprzeczne!", Ui.Result());
+        }
+        using (Form1 form = Ui.Open("{x}->max"))
+        {
+            Ui.Click(form, "simplexToolStripMenuItem");
+            Assert.EndsWith("Problem jest nieograniczony!", Ui.Result());
         }
     }
 

@@ -141,6 +141,15 @@ public class LinearProgrammingTests
         string xml = File.ReadAllText("solutions.xml");
         Assert.Contains("<solution" + (steps.Count - 1) + ">", xml);
         Assert.Contains("<optimal_value>11</optimal_value>", xml);
+
+        // Without Save there is no step; an integral relaxation is Gomory's one step.
+        Assert.Null(Problem(new double[,] { { 1, 1 } }, new sbyte[] { 1 }, new double[] { 4 }, new double[] { 1, 1 }, 1).Solutions);
+        lp = Problem(new double[,] { { 1, 1 } }, new sbyte[] { 1 }, new double[] { 4 }, new double[] { 1, 1 }, 1);
+        lp.Save = true;
+        lp.EvaluateIntProgrammingGomory();
+        Assert.True(lp.Save);
+        AssertSolution(new double[] { 4 }, Assert.Single(lp.Solutions));
+        Assert.Contains("<optimal_value>4</optimal_value>", File.ReadAllText("solutions.xml"));
     }
 
     [Fact]

@@ -20,7 +20,7 @@ namespace LinearProgramming
 		private int ilK,tempB;
 		private sbyte sign;
 		private bool save;
-		private List<double[]> rozwiazania;
+		private List<double[]> rozwiazania = new List<double[]>();
 		private ArrayList data;
 		private int nIter = 10000;
 		private object Sol = null;
@@ -607,7 +607,17 @@ namespace LinearProgramming
 			for (int i = 0; i < x.GetUpperBound(0); i++)
 				if (isFractional(x[i + 1])) stop = false;
 
-			if (stop) return x;
+			// An integral relaxation is the answer and its only step.
+			if (stop)
+			{
+				save = tempSave;
+				if (save)
+				{
+					rozwiazania.Add((double[])x.Clone());
+					writeToXML(rozwiazania);
+				}
+				return x;
+			}
 
 			List<Dictionary<int, double>> mat = new List<Dictionary<int,double>>();
 

@@ -121,17 +121,20 @@ namespace Simplex
         /// <summary>
         /// Builds matrices from the text and starts the simplex solver on a separate thread. Every
         /// row gets the same restriction value, since BuildMatrixes produces rows of a single form.
-        /// mms is kept in a field so algFinished can print it. Text with no constraints makes
-        /// mms.A[0] throw.
+        /// mms is kept in a field so algFinished can print it. Text with no constraints gives an
+        /// array with no rows, which the solver takes. While a solve runs, no other is started.
         /// </summary>
         private void runSimplex()
         {
+            if (thread != null && thread.IsAlive)
+                return;
+
             mms = BuildMatrixes();
 
             sbyte[] restrictions = new sbyte[mms.A.Count];
             double[] b = new double[mms.B.Count];
 
-            double[,] A = new double[mms.A.Count,mms.A[0].Length];
+            double[,] A = new double[mms.A.Count,mms.NumOfVariables];
             
             for (int i =0; i < mms.A.Count; i++)
             {
@@ -162,6 +165,9 @@ namespace Simplex
         /// </summary>
         private void runInteger()
         {
+            if (thread != null && thread.IsAlive)
+                return;
+
             mms = BuildMatrixes();
             
             sbyte[] restrictions = new sbyte[mms.A.Count];
@@ -198,13 +204,18 @@ namespace Simplex
         }
 
         /// <summary>
-        /// Runs when the solver reports completion. The status label update, the disabling of
-        /// Przerwij and the result dialog are passed through Invoke, as Mono's Windows Forms can
-        /// deadlock when two threads drive windows at once; the matrix text is built on the
-        /// calling thread. A null Solution shows only the error message.
+        /// Runs when the solver reports completion. Raised on the solver thread, it passes itself
+        /// through Invoke, so the matrix text and the result dialog are made and shown on the
+        /// window's thread. A null Solution shows only the error message.
         /// </summary>
         private void algFinished(object sender, EventArgs args)
         {
+            if (InvokeRequired)
+            {
+                Invoke(new EventHandler(algFinished), sender, args);
+                return;
+            }
+
             if (statusStrip1.InvokeRequired)
             {
                 SetStatusTextCallBack d = new SetStatusTextCallBack(SetStatusText);
@@ -215,7 +226,7 @@ namespace Simplex
                 toolStripStatusLabel1.Text = "...";
             }
 
-            Invoke(new MethodInvoker(delegate { toolStripButton15.Enabled = false; }));
+            toolStripButton15.Enabled = false;
 
            string HTML = prepareAllMatrixesText(mms);
 
@@ -226,12 +237,12 @@ namespace Simplex
            if (solution != null)
            {
                SolutionsDlg sDlg = new SolutionsDlg(HTML, solution, ((LinearProgramming.LinearProgramming)sender).Solutions, ((LinearProgramming.LinearProgramming)sender).ErrorMessage);
-               Invoke(new MethodInvoker(delegate { sDlg.ShowDialog(); }));
+               sDlg.ShowDialog();
            }
            else
            {
                SolutionsDlg sDlg = new SolutionsDlg(HTML, null, null, ((LinearProgramming.LinearProgramming)sender).ErrorMessage);
-               Invoke(new MethodInvoker(delegate { sDlg.ShowDialog(); }));
+               sDlg.ShowDialog();
            }
             
            
@@ -407,6 +418,9 @@ namespace Simplex
                 A.Clear();
                 Acpy.Clear();
                 sign = tableControl1.getCellValue(i, cols - 2);
+                // A row whose sign is still empty adds to neither A nor B.
+                if (string.IsNullOrEmpty(sign))
+                    continue;
                 for (int j = 0; j < cols - 2; j++)
                 {
                     if (sign == "<=")

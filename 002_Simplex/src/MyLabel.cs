@@ -30,6 +30,7 @@ namespace Simplex
                 int lastLine = firstLine + rtxt.ClientRectangle.Height / rtxt.Font.Height;
 
                 int y = 0;
+                Font font = new Font(rtxt.Font.FontFamily, 10);
 
                 for (int i = firstLine; i <= lastLine; i++)
                 {
@@ -41,8 +42,9 @@ namespace Simplex
                     if (y == 0 && i - firstLine != 0) { break; }
 
                     e.Graphics.DrawString(String.Format("{0:d4}", i + 1),
-                        new Font(rtxt.Font.FontFamily, 10), Brushes.Blue, 3, y);
+                        font, Brushes.Blue, 3, y);
                 }
+                font.Dispose();
             }
         }
     }
