@@ -183,7 +183,6 @@ namespace LinearProgramming
 			tempB = 0;
 
 			List<int> disp = new List<int>();
-			Dictionary<int, double> temp = new Dictionary<int, double>();
 			
 			for (int j = 0; j <= dim1; j++)
 			{
@@ -240,7 +239,7 @@ namespace LinearProgramming
 				basic.Add(-1);
 				alfa.Add(0);
 				if (signs[i] != 0)
-					A[i].Add(dim2 + ++ilK, (double)signs[i]);
+					A[i].Add(dim2 + ++ilK, signs[i]);
 			}
 
 			for (int j = 0; j <= (dim2 + ilK); j++)
@@ -843,7 +842,7 @@ namespace LinearProgramming
 
 				// Starts at -infinity when maximising and +infinity when minimising, so any task
 				// beats it.
-				opt_val = (double)-sign * double.PositiveInfinity;
+				opt_val = -sign * double.PositiveInfinity;
 				changeIndex = -1;
 				
 				foreach (task T in task_list)
@@ -872,7 +871,7 @@ namespace LinearProgramming
 				
 				uporzadkuj(start_dim1);
 
-				int xIndex = (int)task_list[changeIndex].isInt;
+				int xIndex = task_list[changeIndex].isInt;
 				
 				extraBounds = new List<int[]>();
 				znaki = new List<sbyte>();
@@ -893,11 +892,11 @@ namespace LinearProgramming
 						// + 1 because entry 0 is the objective. For x = 2.6 this gives x <= 2 here
 						// and x >= 3 below.
 						extraBounds.Add(new int[] { xIndex, (int)Math.Floor(task_list[changeIndex].vector[xIndex + 1]) });
-						znaki.Add((sbyte)1);
+						znaki.Add(1);
 					}
 
-					b.Add((double)extraBounds[j - start_dim1 - 1][1]);
-					signs.Add((sbyte)znaki[j - start_dim1 - 1]);
+					b.Add(extraBounds[j - start_dim1 - 1][1]);
+					signs.Add(znaki[j - start_dim1 - 1]);
 
 					A.Add(new Dictionary<int, double>());
 					A[j].Add(extraBounds[j - start_dim1 - 1][0], 1);
@@ -916,7 +915,7 @@ namespace LinearProgramming
 
 				uporzadkuj(start_dim1);
 
-				xIndex = (int)task_list[changeIndex].isInt;
+				xIndex = task_list[changeIndex].isInt;
 				
 				extraBounds = new List<int[]>();
 				znaki = new List<sbyte>();
@@ -936,8 +935,8 @@ namespace LinearProgramming
 					}
 
 
-					b.Add((double)extraBounds[j - start_dim1 - 1][1]);
-					signs.Add((sbyte)znaki[j - start_dim1 - 1]);
+					b.Add(extraBounds[j - start_dim1 - 1][1]);
+					signs.Add(znaki[j - start_dim1 - 1]);
 
 					A.Add(new Dictionary<int, double>());
 					A[j].Add(extraBounds[j - start_dim1 - 1][0], 1);
@@ -965,7 +964,7 @@ namespace LinearProgramming
 					}
 
 				listMemb = 0;
-				opt_val = (double)-sign * double.PositiveInfinity;
+				opt_val = -sign * double.PositiveInfinity;
 				
 				foreach (task T in task_list)
 					if (T.isInt == -1)
@@ -1168,19 +1167,19 @@ namespace LinearProgramming
 		}
 
 		public void EvaluateSimplexThreadFunction()
-{
-	try
-	{
-		Solution = EvaluateSimplex();
-		if (AlgorithmFinished != null) AlgorithmFinished(this, new EventArgs());
-	}
-	catch (Exception e)
-	{
-		Solution = null;
-		ErrorMessage = e.Message;
-		if (AlgorithmFinished != null) AlgorithmFinished(this, new EventArgs());
-	}
-}
+		{
+			try
+			{
+				Solution = EvaluateSimplex();
+				if (AlgorithmFinished != null) AlgorithmFinished(this, new EventArgs());
+			}
+			catch (Exception e)
+			{
+				Solution = null;
+				ErrorMessage = e.Message;
+				if (AlgorithmFinished != null) AlgorithmFinished(this, new EventArgs());
+			}
+		}
 
 		public void JoinedProblemsThreadFunction(object alg)
 		{
