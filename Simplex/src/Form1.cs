@@ -57,7 +57,7 @@ namespace Simplex
                 
                 Process.Start(AppDomain.CurrentDomain.BaseDirectory + "mSimplex-Updater.exe", param);
             }
-            catch (Exception ex)
+            catch (Exception)
             { }
 
         }
@@ -228,24 +228,21 @@ namespace Simplex
 
             toolStripButton15.Enabled = false;
 
-           string HTML = prepareAllMatrixesText(mms);
+            string matrixesText = prepareAllMatrixesText(mms);
 
-           double[] solution = null;
+            LinearProgramming.LinearProgramming lp = (LinearProgramming.LinearProgramming)sender;
+            double[] solution = (double[])lp.Solution;
 
-            solution = (double[]) ((LinearProgramming.LinearProgramming)sender).Solution;
-
-           if (solution != null)
-           {
-               SolutionsDlg sDlg = new SolutionsDlg(HTML, solution, ((LinearProgramming.LinearProgramming)sender).Solutions, ((LinearProgramming.LinearProgramming)sender).ErrorMessage);
-               sDlg.ShowDialog();
-           }
-           else
-           {
-               SolutionsDlg sDlg = new SolutionsDlg(HTML, null, null, ((LinearProgramming.LinearProgramming)sender).ErrorMessage);
-               sDlg.ShowDialog();
-           }
-            
-           
+            if (solution != null)
+            {
+                SolutionsDlg sDlg = new SolutionsDlg(matrixesText, solution, lp.Solutions, lp.ErrorMessage);
+                sDlg.ShowDialog();
+            }
+            else
+            {
+                SolutionsDlg sDlg = new SolutionsDlg(matrixesText, null, null, lp.ErrorMessage);
+                sDlg.ShowDialog();
+            }
         }
 
         private void tableControl1_cellValueChanged(object sender, TableControl.CellEventArgs args)
@@ -678,7 +675,7 @@ namespace Simplex
         }
 
         /// <summary>
-        /// Acts only while the list is shown: Escape hides it, Enter (key value 13) inserts the
+        /// Acts only while the list is shown: Escape hides it, Enter inserts the
         /// selected name, and Up and Down move within the list bounds.
         /// </summary>
         private void text_KeyDown(object sender, KeyEventArgs e)
@@ -688,7 +685,7 @@ namespace Simplex
                 if (e.KeyCode == Keys.Escape)
                     helpList.Visible = false;
 
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     InsertFromHelpList();
                     e.Handled = true;
@@ -1824,7 +1821,7 @@ namespace Simplex
                     string param = "\"mSimplex\"  \"" + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString() + "\"  \"" + AppDomain.CurrentDomain.BaseDirectory.Remove(AppDomain.CurrentDomain.BaseDirectory.Length - 1) + "\"  \"" + AppDomain.CurrentDomain.BaseDirectory + "fbzip.exe\"";
                     Process.Start(AppDomain.CurrentDomain.BaseDirectory + "VersionChecker.exe", param);
                 }
-                catch (Exception ex) { }
+                catch (Exception) { }
 
             }
         }

@@ -5,8 +5,9 @@ namespace Simplex
 {
     static class Program
     {
-        ////// The main entry point for the application.
-        ////// 
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
         [STAThread]
         static void Main()
         {

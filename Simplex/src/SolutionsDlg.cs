@@ -9,8 +9,8 @@ namespace Simplex
     /// </summary>
     public class SolutionsDlg : OutputDlg
     {
-        public SolutionsDlg(string HTML, double[] solution, List<double[]> steps, string errorMessage)
-            : base(HTML + Environment.NewLine + Describe(solution, steps, errorMessage))
+        public SolutionsDlg(string matrixesText, double[] solution, List<double[]> steps, string errorMessage)
+            : base(matrixesText + Environment.NewLine + Describe(solution, steps, errorMessage))
         {
             Text = "Rozwiązanie";
         }
